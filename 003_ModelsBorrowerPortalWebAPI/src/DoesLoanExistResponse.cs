@@ -1,0 +1,7 @@
+namespace Models.BorrowerPortal.WebAPI
+{
+    public class DoesLoanExistResponse
+    {
+        public bool DoesLoanExist { get; set; }
+    }
+}
