@@ -142,6 +142,34 @@ namespace Models.BorrowerPortal.WebAPI
         public bool IsRotated { get; set; }
     }
 
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public class ResponsePartnerAuthentication
+    {
+    }
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public class ResponseTranasactionIdentifiers
+    {
+    }
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public class BatchDocumentDocumentLevelField
+    {
+    }
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public class BatchDocumentPagePageLevelField
+    {
+    }
+
     public enum MajorTypeEnum
     {
 

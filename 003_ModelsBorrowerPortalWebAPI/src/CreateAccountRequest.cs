@@ -13,6 +13,10 @@ namespace Models.BorrowerPortal.WebAPI
         public loan_application LoanApplication { get; set; }
     }
 
+    public class user
+    {
+    }
+
     public class loan_application
     {
         public string loan_type { get; set; }

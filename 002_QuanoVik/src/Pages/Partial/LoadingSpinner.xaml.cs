@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuanoVik.Pages.Partial {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	[XamlFilePath("Pages\\Partial\\LoadingSpinner.xaml")]
 	public partial class LoadingSpinner : ContentView {
 
 		public LoadingSpinner() {
