@@ -1,11 +1,15 @@
-// Stand-in for the phone and its platform project: it starts QuanoVik, shows its pages, then takes
-// the user's taps and links and the push service's notifications as commands on standard input,
-// one a line, and prints the screen as text after each.
+// Stand-in for the phone and its platform project: it registers the push token with the
+// notification hub, starts QuanoVik and shows its pages, then takes the user's taps and links, App
+// Center's pushes and the hub's sends as commands on standard input, one a line, and prints the
+// screen as text after each.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.Json;
 using Microsoft.AppCenter.Push;
+using QuanoVik.AzureNotificationHub;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace QuanoVik.Phone
@@ -36,8 +40,10 @@ namespace QuanoVik.Phone
                 DependencyService.RegisterSingleton<Xamarin.Forms.Internals.ISystemResourcesProvider>(platform);
                 DependencyService.RegisterSingleton<ICookieJar>(CookieJar);
                 DependencyService.RegisterSingleton<IBaseUrl>(new BaseUrl());
+                PushService.MessageReceived += ShowNotification;
                 platformReady = true;
             }
+            RegisterWithNotificationHub(PushService.Token);
 
             App = new App();
             App.ModalPushed += (sender, e) => Show(e.Modal);
@@ -85,11 +91,40 @@ namespace QuanoVik.Phone
                         Console.WriteLine("push not delivered: Push is not started");
                     }
                     break;
+                case "hub":
+                    var hubParts = argument.Split(new[] { '|' }, 2).Select(part => part.Trim()).ToArray();
+                    if (NotificationHub.Send(AppConstants.NotificationHubName, hubParts[0], hubParts.Length > 1 ? hubParts[1] : "") == 0)
+                    {
+                        Console.WriteLine("hub: no registration with tag " + hubParts[0]);
+                    }
+                    break;
                 default:
                     Console.WriteLine("unknown command: " + line);
                     break;
             }
             PrintScreen();
+        }
+
+        /// <summary>
+        /// The platform project's part: keeps the push token for the app and registers it with the hub.
+        /// </summary>
+        static void RegisterWithNotificationHub(string token)
+        {
+            SecureStorage.SetAsync("AzureToken", token).Wait();
+            Console.WriteLine(AppConstants.DebugTag + ": push token kept as AzureToken");
+            var hub = new NotificationHub(AppConstants.NotificationHubName, AppConstants.ListenConnectionString);
+            hub.RegisterTemplate(token, AppConstants.FCMTemplateBody, AppConstants.AndroidSubscriptionTags);
+            Console.WriteLine(AppConstants.DebugTag + ": template registered with " + AppConstants.NotificationHubName + " at " + hub.Endpoint
+                + " (" + hub.SharedAccessKeyName + ") for " + string.Join(", ", AppConstants.AndroidSubscriptionTags));
+        }
+
+        /// <summary>
+        /// The platform project's message handler: shows the message as a notification on the app's channel.
+        /// </summary>
+        static void ShowNotification(string body)
+        {
+            var message = JsonDocument.Parse(body).RootElement.GetProperty("data").GetProperty("message").GetString();
+            Console.WriteLine("notification [" + AppConstants.NotificationChannelName + "] " + message);
         }
 
         /// <summary>

@@ -129,6 +129,18 @@ namespace QuanoVik.Tests
         }
 
         [Fact]
+        public void TheRegisteredPushTokenReachesTheAppAndTheHubNotifiesItsTagOnly()
+        {
+            Program.Execute("tap Get Started");
+            Assert.EndsWith("&azureToken=" + PushService.Token, Address(Program.TopPage));
+
+            Program.Execute("hub ZenvaRio-Android | Your documents are ready");
+            Program.Execute("hub ZenvaRio-iOS | Not for this phone");
+            Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("notification "));
+            Assert.Contains("notification [ZenvaRioChannel] Your documents are ready", output.ToString());
+        }
+
+        [Fact]
         public void LoadingSpinnerShowsTheBundledPageWithThePlatformBaseUrl()
         {
             var source = Assert.IsType<HtmlWebViewSource>(new LoadingSpinner().FindByName<WebView>("wvLoadingSpinner").Source);
