@@ -143,7 +143,7 @@ namespace QuanoVik.Phone
         static void Show(Page page)
         {
             page.SendAppearing();
-            foreach (var webView in Elements(page).OfType<WebView>())
+            foreach (var webView in Elements(page, true).OfType<WebView>().ToList())
             {
                 WebViewRenderer.Attach(webView);
             }
@@ -180,18 +180,18 @@ namespace QuanoVik.Phone
         }
 
         /// <summary>
-        /// The visible elements on a page, in the order the page holds them.
+        /// The visible elements on a page, or all of them, in the order the page holds them.
         /// </summary>
-        static IEnumerable<VisualElement> Elements(Element parent)
+        static IEnumerable<VisualElement> Elements(Element parent, bool hidden = false)
         {
             foreach (var child in ((IElementController)parent).LogicalChildren.OfType<VisualElement>())
             {
-                if (!child.IsVisible)
+                if (!child.IsVisible && !hidden)
                 {
                     continue;
                 }
                 yield return child;
-                foreach (var descendant in Elements(child))
+                foreach (var descendant in Elements(child, hidden))
                 {
                     yield return descendant;
                 }

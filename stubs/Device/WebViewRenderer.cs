@@ -52,7 +52,7 @@ namespace QuanoVik.Phone
 
         public void LoadHtml(string html, string baseUrl)
         {
-            // No page is rendered; the html stays in the WebView's source with its base URL.
+            Console.WriteLine("web: html page at " + baseUrl);
         }
 
         void Move(int step, WebNavigationEvent navigationEvent)
