@@ -122,7 +122,7 @@ namespace QuanoVik.Pages
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                Crashes.TrackError(ex);
             }
         }
 
