@@ -126,10 +126,9 @@ namespace QuanoVik.Pages
             }
         }
 
-        private void SetLoading(bool completed)
+        private void SetLoading(bool loading)
         {
-            // Despite the name, true shows the spinner.
-            loadingSpinner.IsVisible = completed;
+            loadingSpinner.IsVisible = loading;
         }
 
         private async void ReturnButton_Clicked(object sender, EventArgs e)
