@@ -100,6 +100,7 @@ namespace QuanoVik.Tests
             var page = Program.TopPage;
             Assert.Equal("https://www.lender.example", Address(page));
             Assert.False(page.FindByName<LoadingSpinner>("loadingSpinner").IsVisible);
+            Assert.Equal(Color.FromHex("#16AF8C"), ((NavigationPage)Program.App.MainPage).BarBackgroundColor);
             Assert.Contains("web: loaded https://www.lender.example Cookie: ZenvaRioAppVersion=", output.ToString());
 
             var grid = page.FindByName<Grid>("gridNavigationControls");

@@ -67,7 +67,7 @@ namespace QuanoVik.Pages
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            (Application.Current.MainPage as NavigationPage).BarBackgroundColor = Color.FromHex("#16AF8C");
+            (Application.Current.MainPage as NavigationPage).BarBackgroundColor = (Color)Application.Current.Resources["Pantone339C"];
         }
 
         private void WvPage_Navigating(object sender, WebNavigatingEventArgs e)
