@@ -1,4 +1,3 @@
-using System.CodeDom.Compiler;
 using System.IO;
 using System.Reflection;
 using Xamarin.Essentials;
